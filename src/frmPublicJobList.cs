@@ -495,7 +495,7 @@ namespace RENRILIA.Cargo.WinPublic
                 {
                     rows[0].Delete();
                 }
-                DataSet dsNew = WebServicesLayer.GetDataSetBySPCondition(" WHERE PublicJobID='" + safeId + "'", sp);
+                DataSet dsNew = WebServicesLayer.GetDataSetBySPCondition("PublicJobID='" + safeId + "'", sp);
                 if (dsNew != null && dsNew.Tables[0].Rows.Count > 0)
                 {
                     publicJobData.Tables[0].ImportRow(dsNew.Tables[0].Rows[0]);
