@@ -85,7 +85,7 @@ namespace Infragistics.Win.UltraWinGrid
         public string DisplayFormat
         {
             get { return displayFormat; }
-            set { displayFormat = value; if (band.grid != null) band.grid.ShowSummaries(); }
+            set { displayFormat = value; band.ShowSummaries(); }
         }
     }
 
@@ -98,7 +98,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             SummarySettings summary = new SummarySettings { band = band, calculator = calculator };
             Add(summary);
-            if (band.grid != null) band.grid.ShowSummaries();
+            band.ShowSummaries();
             return summary;
         }
     }
@@ -109,6 +109,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridBand(string key, int parentIndex) { Summaries = new SummariesCollection(this); }
         public ColumnsCollection Columns { get; } = new ColumnsCollection();
         public SummariesCollection Summaries { get; }
+        internal void ShowSummaries() { if (grid != null) grid.ShowSummaries(); }
     }
 
     public class GroupByBox
@@ -150,7 +151,6 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly DataGridView view = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false };
         private readonly Label caption = new Label { Dock = DockStyle.Top, Font = new Font(Control.DefaultFont, FontStyle.Bold) };
         private readonly Label footer = new Label { Dock = DockStyle.Bottom };
-        private readonly List<UltraGridRow> rows = new List<UltraGridRow>();
 
         public UltraGrid()
         {
@@ -185,7 +185,6 @@ namespace Infragistics.Win.UltraWinGrid
             if (settings.RowAlternateAppearance != null) view.AlternatingRowsDefaultCellStyle.BackColor = settings.RowAlternateAppearance.BackColor;
             view.Rows.Clear();
             view.Columns.Clear();
-            rows.Clear();
             if (DisplayLayout.Bands.Count == 0) DisplayLayout.Bands.Add(new UltraGridBand(data.Table.TableName, -1));
             UltraGridBand band = DisplayLayout.Bands[0];
             band.grid = this;
@@ -199,7 +198,6 @@ namespace Infragistics.Win.UltraWinGrid
             foreach (DataRowView item in data)
             {
                 UltraGridRow row = new UltraGridRow(item);
-                rows.Add(row);
                 DataGridViewRow line = view.Rows[view.Rows.Add(item.Row.ItemArray)];
                 line.Tag = row;
                 if (InitializeRow != null) InitializeRow(this, new InitializeRowEventArgs { Row = row });
@@ -210,6 +208,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal void ShowSummaries()
         {
+            IEnumerable<UltraGridRow> rows = view.Rows.Cast<DataGridViewRow>().Select(line => (UltraGridRow)line.Tag);
             footer.Text = string.Join("  ", DisplayLayout.Bands.SelectMany(b => b.Summaries)
                 .Select(s => string.Format(s.DisplayFormat, s.calculator.Calculate(rows))));
         }
