@@ -384,6 +384,7 @@ namespace RENRILIA.Cargo.WinPublic
             System.Windows.Forms.Cursor cursor = System.Windows.Forms.Cursor.Current;
             try
             {
+                if (UGList.ActiveRow == null) return;
                 if (RENRILIA.Base.Common.GHelper.GetDBString(UGList.ActiveRow.Cells["PublicStatusID"].Value) == "Normal")
                 {
                     string transitTypeID = RENRILIA.Base.Common.GHelper.GetDBString(UGList.ActiveRow.Cells["TransitTypeID"].Value);
@@ -591,6 +592,7 @@ namespace RENRILIA.Cargo.WinPublic
 
         private void UBRefresh_Click(object sender, EventArgs e)
         {
+            if (UGList.ActiveRow == null) return;
             string str = RENRILIA.Base.Common.GHelper.GetDBString(UGList.ActiveRow.Cells["PublicJobID"].Value);
             if (str != "")
             {

@@ -140,6 +140,10 @@ namespace RENRILIA.Cargo.WinPublic.Tests
 			Select("T03");
 			Assert.Equal("该调度作业已经成正式作业！", Modal(list.UBNew));
 			Assert.Empty(Application.OpenForms.OfType<frmJobMng>());
+
+			Grid.CurrentCell = null;
+			list.UBNew.PerformClick();
+			Assert.Empty(Application.OpenForms.OfType<frmJobMng>());
 		}
 
 		[Fact]
@@ -149,6 +153,8 @@ namespace RENRILIA.Cargo.WinPublic.Tests
 			Assert.Equal("删除成功！", Modal(list.UBRefresh));
 			Assert.Equal("Disable", Scalar("SELECT PublicStatusID FROM PublicJob WHERE PublicJobID='T02'"));
 			Assert.Equal("删除失败！", Modal(list.UBRefresh));
+			Grid.CurrentCell = null;
+			list.UBRefresh.PerformClick();
 		}
 
 		[Fact]
