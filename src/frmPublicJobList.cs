@@ -393,7 +393,7 @@ namespace RENRILIA.Cargo.WinPublic
                     {
                         System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                         RENRILIA.Cargo.WinCargo.frmJobMng frmJobMng = new RENRILIA.Cargo.WinCargo.frmJobMng();
-                        frmJobMng.DataChanged += new RENRILIA.Base.WinMain.frmBaseMng.DataChangedEventHandler(Fefresh);
+                        frmJobMng.DataChanged += new RENRILIA.Base.WinMain.frmBaseMng.DataChangedEventHandler(RefreshJob);
 
                         frmJobMng.MdiParent = this.MdiParent;
                         frmJobMng.jobModeIDTmp = jobModeID;
@@ -406,7 +406,7 @@ namespace RENRILIA.Cargo.WinPublic
                     {
                         System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                         RENRILIA.Cargo.WinCargoAir.frmJobAirMng frmJobMng = new RENRILIA.Cargo.WinCargoAir.frmJobAirMng();
-                        frmJobMng.DataChanged += new RENRILIA.Base.WinMain.frmBaseMng.DataChangedEventHandler(Fefresh);
+                        frmJobMng.DataChanged += new RENRILIA.Base.WinMain.frmBaseMng.DataChangedEventHandler(RefreshJob);
 
                         frmJobMng.MdiParent = this.MdiParent;
                         frmJobMng.jobModeIDTmp = jobModeID;
@@ -486,7 +486,7 @@ namespace RENRILIA.Cargo.WinPublic
         public override void UBModify_Click(object sender, System.EventArgs e)
         {
         }
-        public void Fefresh(string id)
+        public void RefreshJob(string id)
         {
             try
             {
