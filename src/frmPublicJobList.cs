@@ -535,9 +535,9 @@ namespace RENRILIA.Cargo.WinPublic
         {
             try
             {
-                string isCode = RENRILIA.Base.WinMain.Helper.GetDBString(e.Row.Cells["PublicStatusID"].Value);
+                string publicStatusID = RENRILIA.Base.WinMain.Helper.GetDBString(e.Row.Cells["PublicStatusID"].Value);
 
-                if (isCode == "Finish")
+                if (publicStatusID == "Finish")
                 {
                     e.Row.Appearance.BackColor = System.Drawing.Color.Gold;
                     return;
@@ -593,10 +593,10 @@ namespace RENRILIA.Cargo.WinPublic
         private void UBRefresh_Click(object sender, EventArgs e)
         {
             if (UGList.ActiveRow == null) return;
-            string str = RENRILIA.Base.Common.GHelper.GetDBString(UGList.ActiveRow.Cells["PublicJobID"].Value);
-            if (str != "")
+            string publicJobID = RENRILIA.Base.Common.GHelper.GetDBString(UGList.ActiveRow.Cells["PublicJobID"].Value);
+            if (publicJobID != "")
             {
-                bool ok = RENRILIA.Cargo.Base.WSLayer.DisablePublicJob(str);
+                bool ok = RENRILIA.Cargo.Base.WSLayer.DisablePublicJob(publicJobID);
                 if (ok == true)
                 {
                     RENRILIA.Base.WinMain.Helper.MsgInformation("删除成功！");
