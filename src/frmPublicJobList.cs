@@ -341,8 +341,7 @@ namespace RENRILIA.Cargo.WinPublic
             {
                 if (queryString != "") queryString += " AND ";
                 queryString += "1=1";
-                DataSet dsTemp = WebServicesLayer.GetDataSetBySPCondition(queryString, sp);
-                this.publicJobData = dsTemp;
+                this.publicJobData = WebServicesLayer.GetDataSetBySPCondition(queryString, sp);
                 if (publicJobData == null || publicJobData.Tables.Count == 0)
                 {
                     Helper.MsgInformation("没找到符合条件的作业！");
@@ -440,7 +439,6 @@ namespace RENRILIA.Cargo.WinPublic
         {
             try
             {
-                System.Windows.Forms.Cursor cursor = System.Windows.Forms.Cursor.Current;
                 string secuStringTmp = this.secuString;
 
                 if (secuStringTmp != "") secuStringTmp += " AND ";
@@ -596,8 +594,7 @@ namespace RENRILIA.Cargo.WinPublic
             string publicJobID = RENRILIA.Base.Common.GHelper.GetDBString(UGList.ActiveRow.Cells["PublicJobID"].Value);
             if (publicJobID != "")
             {
-                bool ok = RENRILIA.Cargo.Base.WSLayer.DisablePublicJob(publicJobID);
-                if (ok == true)
+                if (RENRILIA.Cargo.Base.WSLayer.DisablePublicJob(publicJobID))
                 {
                     RENRILIA.Base.WinMain.Helper.MsgInformation("删除成功！");
                 }
